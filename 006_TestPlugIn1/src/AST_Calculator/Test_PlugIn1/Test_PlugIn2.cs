@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using PlugIn1;
-using ILogger;
-using ITestVectorGenerator;
 
 namespace TestHarness
 {
@@ -11,7 +9,7 @@ namespace TestHarness
     // to implement automated test of subtraction operation in PlugIn1.
     //
 
-    public class Test_PlugIn2 : Test_Library.Test
+    public class Test_PlugIn2 : Test
     {
 
         private PlugIn1_Calculator c = new PlugIn1_Calculator();    // PlugIn1_Calculator
