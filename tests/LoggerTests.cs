@@ -39,6 +39,18 @@ namespace TestHarness
         }
 
         [Fact]
+        public void FileLoggerCreatesThenAppendsWithoutNewlines()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Directory.SetCurrentDirectory(folder);
+            FileLogger fl = new FileLogger();
+            fl.log("first line");
+            fl.log("second\n line\n");
+            Assert.Equal(new[] { "first line", "second line" }, File.ReadAllLines("TestResults.txt"));
+        }
+
+        [Fact]
         public void DefaultTestSucceeds()
         {
             bool result = false;

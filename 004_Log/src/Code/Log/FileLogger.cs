@@ -43,7 +43,6 @@ namespace TestHarness {
 
                 FileStream FS = new FileStream(Path_To_Log_File, FileMode.Append, FileAccess.Write);
                 StreamWriter outStream = new StreamWriter(FS);
-                FS.GetAccessControl();
                 outStream.WriteLine(str);
                 outStream.Flush();
                 outStream.Close();
