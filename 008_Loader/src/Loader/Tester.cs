@@ -32,8 +32,8 @@ namespace TestHarness
             Console.WriteLine("\t\t*******************************************\n\n");
 
 
-            if (File.Exists("./../../../TestResults.txt"))
-                File.Delete("./../../../TestResults.txt");
+            if (File.Exists("./TestResults.txt"))
+                File.Delete("./TestResults.txt");
         }
         /////////////////////////////////////////////
         // Creates and configures new appdomain
