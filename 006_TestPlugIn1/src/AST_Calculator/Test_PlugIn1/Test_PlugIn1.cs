@@ -69,7 +69,7 @@ namespace TestHarness
                 ConAndFile("  Test Case #1: Adding two different numbers");
                 ConAndFile("  ------------\n");
                 ConAndFile("  Performing: " + input1 + " + " + input2 + "\n");
-                _test = print(c.Addition(input1, input2), int.Parse(tvg.Next("addresult")));        // performing test and print the test result
+                _test &= print(c.Addition(input1, input2), int.Parse(tvg.Next("addresult")));        // performing test and print the test result
 
                 //Test 2
                 ConAndFile("  Test Case #2: Adding zero to a randomly generated number");
@@ -77,7 +77,7 @@ namespace TestHarness
 
                 int input3 = tvg.generateRandomNumber();    // generates random number
                 ConAndFile("  Performing: " + input3 + " + 0" + "\n");
-                _test = print(c.Addition(input3, 0), input3);     // performing test and print the test result
+                _test &= print(c.Addition(input3, 0), input3);     // performing test and print the test result
 
             }
             catch (Exception ex)

@@ -73,7 +73,7 @@ namespace TestHarness
                 ConAndFile("  Test Case #1: Subtracting two different numbers");
                 ConAndFile("  ------------\n");
                 ConAndFile("  Performing: " + input1 + " - " + input2 + "\n");
-                _test = print(c.Subtraction(input1, input2), int.Parse(tvg.Next("subresult")));        // performing test and print the test result
+                _test &= print(c.Subtraction(input1, input2), int.Parse(tvg.Next("subresult")));        // performing test and print the test result
 
                 // Test 2
                 ConAndFile("  Test Case #2: Subtracting zero from a randomly generated number");
@@ -81,14 +81,14 @@ namespace TestHarness
                 while (input3 == 0)                         // if randomly generated number is 0,
                     input3 = tvg.generateRandomNumber();          // generates randonly again
                 ConAndFile("  Performing: " + input3 + " - 0" + "\n");
-                _test = print(c.Subtraction(input3,0), input3);                                  // performing test and print the test result
+                _test &= print(c.Subtraction(input3,0), input3);                                  // performing test and print the test result
 
                 // Test 3
                 ConAndFile("  Test Case #3: Subtracting a randomly generated number from itself");
                 ConAndFile("  ------------\n");
                 input3 = tvg.generateRandomNumber();
                 ConAndFile("  Performing: " + input3 / 2 + " - " + input3/2 + "\n");
-                _test = print(c.Subtraction(input3/2, input3/2), 0);                     // performing test and print the test result
+                _test &= print(c.Subtraction(input3/2, input3/2), 0);                     // performing test and print the test result
                 
             }
             catch (Exception ex)

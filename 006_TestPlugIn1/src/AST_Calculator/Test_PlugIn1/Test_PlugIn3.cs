@@ -73,7 +73,7 @@ namespace TestHarness
                 ConAndFile("  Test Case #1: Multiplying two different numbers");
                 ConAndFile("  ------------\n");
                 ConAndFile("  Performing: " + input1 + " * " + input2 + "\n");
-                _test = print(c.Multiplication(input1, input2), int.Parse(tvg.Next("mulresult")));        // performing test and print the test result
+                _test &= print(c.Multiplication(input1, input2), int.Parse(tvg.Next("mulresult")));        // performing test and print the test result
 
                 // Test 2
                 ConAndFile("  Test Case #2: Multiplying a randomly generated number by 1");
@@ -81,14 +81,14 @@ namespace TestHarness
                 while (input3 == 0 || input3 == 1)                              // if randomly generated number is 0 or 1,
                     input3 = tvg.generateRandomNumber();                        // generates randonly again
                 ConAndFile("  Performing: " + input3 + " * 1" + "\n");
-                _test = print(c.Multiplication(input3,1), input3);              // performing test and print the test result
+                _test &= print(c.Multiplication(input3,1), input3);              // performing test and print the test result
 
                 // Test 3
                 ConAndFile("  Test Case #3: Multiplying a randomly generated number by zero");
                 ConAndFile("  ------------\n");
                 input3 = tvg.generateRandomNumber();
                 ConAndFile("  Performing: " + input3 / 2 + " * 0" + "\n");
-                _test = print(c.Multiplication(input3 / 2, 0), 0);        // performing test and print the test result
+                _test &= print(c.Multiplication(input3 / 2, 0), 0);        // performing test and print the test result
                 
             }
             catch (Exception ex)

@@ -74,7 +74,7 @@ namespace TestHarness
                 ConAndFile("  Test Case #1: Dividing two different numbers");
                 ConAndFile("  ------------\n");
                 ConAndFile("  Performing: " + input1 + " / " + input2 + "\n");
-                _test = print(c.Division(input1, input2), int.Parse(tvg.Next("divresult")));        // performing test and print the test result
+                _test &= print(c.Division(input1, input2), int.Parse(tvg.Next("divresult")));        // performing test and print the test result
 
                 // Test 2
                 ConAndFile("  Test Case #2: Dividing a randomly generated number by itself");
@@ -82,21 +82,21 @@ namespace TestHarness
                 while (input3 == 0)                         // if randomly generated number is 0,
                     input3 = tvg.generateRandomNumber();          // generates randonly again
                 ConAndFile("  Performing: " + input3 + " / " + input3 + "\n");
-                _test = print(c.Division(input3, input3), 1);                                  // performing test and print the test result
+                _test &= print(c.Division(input3, input3), 1);                                  // performing test and print the test result
 
                 // Test 3
                 ConAndFile("  Test Case #3: Dividing a randomly generated number by 1");
                 ConAndFile("  ------------\n");
                 input3 = tvg.generateRandomNumber();
                 ConAndFile("  Performing: " + input3 / 2 + " / 1" + "\n");
-                _test = print(c.Division(input3 / 2, 1), input3 / 2);                          // performing test and print the test result
+                _test &= print(c.Division(input3 / 2, 1), input3 / 2);                          // performing test and print the test result
 
                 // Test 4
                 ConAndFile("  Test Case #4: Dividing a randomly generated number by zero");
                 ConAndFile("  -------------   (DivideByZero Exception expected)\n");
                 input3 = tvg.generateRandomNumber();
                 ConAndFile("  Performing: " + input3 / 3 + " / 0" + "\n");
-                _test = print(c.Division(input3 / 3, 0), 0);                                   // performing test and print the test result
+                _test &= print(c.Division(input3 / 3, 0), 0);                                   // performing test and print the test result
                 
             }
             catch (Exception ex)                        //DevideByZero Exception is expected

@@ -39,7 +39,7 @@ namespace TestHarness
 
             for (int i = 0; i < 10; ++i)
             {
-                int num = new int();
+                int num = tvg.generateRandomNumber();
                 while (list1.Contains(num))
                     num = tvg.generateRandomNumber();
                 list1.Add(num);
@@ -49,7 +49,7 @@ namespace TestHarness
             ConAndFile("\n\n  Random Data 2: \n");
             for (int i = 0; i < 10; ++i)
             {
-                int num = new int();
+                int num = tvg.generateRandomNumber();
                 while (list2.Contains(num))
                     num = tvg.generateRandomNumber();
                 list2.Add(num);
@@ -59,7 +59,7 @@ namespace TestHarness
 
             for (int i = 0; i < 10; ++i)
             {
-                if(list1[i] == list2[i])
+                if(list1[i].Equals(list2[i]))
                     result = false;
             }
             Console.WriteLine();
