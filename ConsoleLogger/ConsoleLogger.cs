@@ -11,8 +11,8 @@ namespace TestHarness
 
     static void Main(string[] args)  // Test stub
     {
-      ConsoleLogger myTH = new ConsoleLogger();
-      myTH.log("  Hi this is ConsoleLogger's endeavor !!!");
+      ConsoleLogger logger = new ConsoleLogger();
+      logger.log("  Hi this is ConsoleLogger's endeavor !!!");
 
     }  // Test stub
   }

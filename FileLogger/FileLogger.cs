@@ -12,7 +12,6 @@
 
 using System;
 using System.IO;
-using System.Security.AccessControl;
 
 namespace TestHarness {
     /// <summary>

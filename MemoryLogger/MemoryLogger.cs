@@ -14,13 +14,13 @@ namespace TestHarness
 
     public virtual void log(String testInfo)
     {
-      dummy += testInfo;
+      loggedText += testInfo;
       try {
         Encoding unicoding = new UnicodeEncoding();
-        byte[] buffer = unicoding.GetBytes(dummy);  ///encode the msg as a byte array (unicode)
+        byte[] buffer = unicoding.GetBytes(loggedText);  ///encode the msg as a byte array (unicode)
         MemoryStream memoryBuffer = new MemoryStream(100);
         memoryBuffer.Write(buffer,0,buffer.Length); ///store the encoded string in memory
-        memoryBuffer.Seek(0,(System.IO.SeekOrigin)SeekOrigin.Begin);
+        memoryBuffer.Seek(0,SeekOrigin.Begin);
         byte[] decode = new byte[memoryBuffer.Length];
         int num =memoryBuffer.Read(decode,0,buffer.Length);         ///read the mem buffered string back
         charArray = new char[unicoding.GetCharCount(decode, 0, num)]; ///decode the msg
@@ -47,7 +47,7 @@ namespace TestHarness
     }
 
     private char[] charArray = null;
-    private string dummy = null ;
+    private string loggedText = null ;
     private MemoryStream memoryBuffer = new MemoryStream(1000);
     private UTF32Encoding uniEncoding = new UTF32Encoding();
 

@@ -8,11 +8,6 @@ using System;
 
 namespace TestHarness
 {
-    using Text = System.Text;
-    using Class = System.Reflection;
-    using DLL = System.Runtime.InteropServices;
-    using Collections = System.Collections.Generic;
-
     public class Test_ConsoleLogger : Test   // test all functionality
     {
         public override bool test()
@@ -57,8 +52,8 @@ namespace TestHarness
 
         static void Main(string[] args)
         {
-            Test_ConsoleLogger Test = new Test_ConsoleLogger();
-            if (Test.test())
+            Test_ConsoleLogger test = new Test_ConsoleLogger();
+            if (test.test())
                 Console.WriteLine("\n  Test successful");
             else
                 Console.WriteLine("\n  Test failed");

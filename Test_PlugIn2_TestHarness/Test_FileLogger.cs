@@ -9,11 +9,6 @@ using System.IO;
 
 namespace TestHarness
 {
-    using Text = System.Text;
-    using Class = System.Reflection;
-    using DLL = System.Runtime.InteropServices;
-    using Collections = System.Collections.Generic;
-
     public class Test_FileLogger : Test
     {
         public override bool test()
@@ -27,10 +22,8 @@ namespace TestHarness
                 TestFileLogger fl = new TestFileLogger();
 
                 string testString = tvg.Next("fileinputstring");
-                string dummy = testString;
-
-                ConLog.log("  Vector string from XML file provided: " + dummy);
-                FileLog.log("  Vector string from XML file provided: " + dummy);
+                ConLog.log("  Vector string from XML file provided: " + testString);
+                FileLog.log("  Vector string from XML file provided: " + testString);
 
                 ConLog.log("  Writting test string to a dummy (volatile) file");
                 FileLog.log("  Writting test string to a dummy (volatile) file");
@@ -43,7 +36,7 @@ namespace TestHarness
 
                 File.Delete("loggertest.txt");
 
-                if (FileContent != dummy)
+                if (FileContent != testString)
                     result = false;
                 else
                 {
@@ -61,8 +54,8 @@ namespace TestHarness
         }
         static void Main(string[] args)
         {
-            Test_FileLogger Test = new Test_FileLogger();
-            if (Test.test())
+            Test_FileLogger test = new Test_FileLogger();
+            if (test.test())
                 Console.WriteLine("\n  Test successful");
             else
                 Console.WriteLine("\n  Test failed");

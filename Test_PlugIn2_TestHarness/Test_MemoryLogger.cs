@@ -8,11 +8,6 @@ using System;
 
 namespace TestHarness
 {
-    using Text = System.Text;
-    using Class = System.Reflection;
-    using DLL = System.Runtime.InteropServices;
-    using Collections = System.Collections.Generic;
-
     class Test_MemoryLogger : Test
     {
         char[] retrievedString = null;
@@ -75,8 +70,8 @@ namespace TestHarness
         }
         static void Main(string[] args)
         {
-            Test_MemoryLogger Test = new Test_MemoryLogger();
-            if (Test.test())
+            Test_MemoryLogger test = new Test_MemoryLogger();
+            if (test.test())
                 Console.WriteLine("\n  Test successful");
             else
                 Console.WriteLine("\n  Test failed");

@@ -8,19 +8,13 @@ using System;
 
 namespace TestHarness
 {
-    using Text = System.Text;
-    using Class = System.Reflection;
-    using DLL = System.Runtime.InteropServices;
-    using Collections = System.Collections.Generic;
     using System.Collections;
 
     class Test_TestVectorGenerator : Test
     {
         public override bool test()
         {
-            bool result = (testRandom() && testVector());
-            return result;
-           
+            return testRandom() && testVector();
         }
         // Write to the console log and the file log
         public void ConAndFile(string str)
@@ -85,8 +79,8 @@ namespace TestHarness
         }
         static void Main(string[] args)
         {
-            Test_TestVectorGenerator Test = new Test_TestVectorGenerator();
-            if (Test.test())
+            Test_TestVectorGenerator test = new Test_TestVectorGenerator();
+            if (test.test())
                 Console.WriteLine("\n  Test successful");
             else
                 Console.WriteLine("\n  Test failed");
